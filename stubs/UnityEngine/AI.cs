@@ -1,0 +1,27 @@
+// Stand-in for the game engine's navigation agent (the engine is not on these machines): no navigation
+// mesh and no pathfinding, the agent moves in a straight line over flat ground toward its destination.
+namespace UnityEngine.AI
+{
+    public class NavMeshAgent : Behaviour
+    {
+        public float speed = 3.5f;
+        public Vector3 destination;
+        bool hasPath;
+
+        public bool SetDestination(Vector3 target)
+        {
+            destination = new Vector3(target.x, transform.position.y, target.z);
+            hasPath = true;
+            return true;
+        }
+
+        public float remainingDistance => hasPath ? Vector3.Distance(transform.position, destination) : 0;
+
+        public void Resume() { }        // nothing stops the agent here
+
+        internal void Move(float deltaTime)
+        {
+            if (hasPath) transform.position = Vector3.MoveTowards(transform.position, destination, speed * deltaTime);
+        }
+    }
+}
