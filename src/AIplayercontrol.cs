@@ -513,7 +513,6 @@ public class AIplayercontrol : MonoBehaviour
                 if (hitColliders[i].gameObject.layer == 10)
                 {
                     hitColliders[i].transform.root.SendMessageUpwards("Alertplayernow", SendMessageOptions.DontRequireReceiver);
-                    break;
                 }
             }
         }

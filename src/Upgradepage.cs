@@ -343,6 +343,14 @@ public class Upgradepage : MonoBehaviour
 
     public void CheckUpgradeWeaponpopup()
     {
+        // Shown once, when the page opens on a weapon that is not owned yet.
+        if (!IsPopupShown && PlayerPrefs.GetString(Gunsunlocked)[Gunindexvalue] != '1')
+        {
+            IsPopupShown = true;
+            UpgradeweaponPopuponj.SetActive(true);
+            Upgradecamera.SetActive(true);
+            Gundamagevalue.text = UpgradeWeapons[Gunindexvalue].Damage.ToString();
+        }
     }
 
     public void CloseUpgradeWeaponPopup()

@@ -138,6 +138,14 @@ public class IngameTests : Game
     }
 
     [Fact]
+    public void Alerted_AI_alerts_the_other_AI_within_50_units()
+    {
+        Do("Enemy1 Alertplayernow");
+        Assert.True(enemy2.IsAttacked);
+        Assert.Equal(State.Shoot, enemy2.Currentstate);
+    }
+
+    [Fact]
     public void Space_sends_the_own_AI_to_shoot()
     {
         Do("key Space", "wait 0.02");

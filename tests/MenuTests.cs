@@ -82,15 +82,18 @@ public class MenuTests : Game
     }
 
     [Fact]
-    public void Purchase_without_enough_cash_buys_nothing()
+    public void Purchase_without_enough_cash_buys_nothing_and_closes_the_popup()
     {
         Upgradepage.Addcash(100);
         Upgradepage.Gunindexvalue = 2;
-        Do("Upgradepage Upgradeup", "Upgradepage Purchasegunnow");
+        Do("Upgradepage Upgradeup");
+        Assert.True(Find("UpgradeWeaponPopup").activeSelf);
+        Do("Upgradepage Purchasegunnow");
         Assert.Contains("unpaid", log.ToString());
         Assert.Equal('0', Unlocked[2]);
         Assert.Equal(100, Upgradepage.CheckCash());
         Assert.True(Find("Buybutton").activeSelf);
+        Assert.False(Find("UpgradeWeaponPopup").activeSelf);
     }
 
     [Fact]
@@ -125,6 +128,20 @@ public class MenuTests : Game
         Assert.True(Find("Upgradepage").activeSelf);
         Do("wait 0.5");
         Assert.False(Find("Upgradepage").activeSelf || Find("Upgradecam").activeSelf || Find("Fade").activeSelf);
+    }
+
+    [Fact]
+    public void Upgrade_weapon_popup_opens_once_on_a_locked_weapon()
+    {
+        Do("Upgradepage Upgradeup");
+        Assert.False(Find("UpgradeWeaponPopup").activeSelf);
+        Do("Upgradepage Nextbuttonclicked", "Upgradepage Upgradeup");
+        Assert.True(Find("UpgradeWeaponPopup").activeSelf && Find("UpgradeWeaponcam").activeSelf);
+        Assert.Equal("30", Get<Text>("Gundamagetext").text);
+        Do("Upgradepage CloseUpgradeWeaponPopup");
+        Assert.False(Find("UpgradeWeaponPopup").activeSelf || Find("UpgradeWeaponcam").activeSelf);
+        Do("Upgradepage Upgradeup");
+        Assert.False(Find("UpgradeWeaponPopup").activeSelf);
     }
 
     [Fact]
