@@ -73,8 +73,7 @@ public class MenuTests : Game
     [Fact]
     public void Purchase_with_enough_cash_unlocks_the_weapon()
     {
-        Upgradepage.Addcash(1200);
-        Do("Upgradepage Upgradeup", "Upgradepage Nextbuttonclicked", "Upgradepage Purchasegunnow");
+        Do("Upgradepage Addcash 1200", "Upgradepage Upgradeup", "Upgradepage Nextbuttonclicked", "Upgradepage Purchasegunnow");
         Assert.Equal('1', Unlocked[1]);
         Assert.Equal(700, Upgradepage.CheckCash());
         Assert.Equal("700", Get<Text>("Cashtext").text);

@@ -173,14 +173,15 @@ namespace UnityEngine
         internal bool awoken, live, started;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-        // Calls a method by name, private ones too, as the engine's messages do; false when there is none.
+        // Calls a method by name, private ones too, as the engine's messages do, and static ones, so that the
+        // host can reach the static cash calls; false when there is none.
         internal bool Call(string methodName, object value = null)
         {
             if (!methods.TryGetValue((GetType(), methodName), out MethodInfo method))
             {
                 for (Type type = GetType(); method == null && type != typeof(MonoBehaviour); type = type.BaseType)
                 {
-                    method = type.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                    method = type.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
                 }
                 methods[(GetType(), methodName)] = method;
             }
