@@ -133,11 +133,10 @@ namespace UnityEngine
         // Sends OnTriggerEnter to both sides when a trigger and another collider begin to overlap.
         internal static void CheckTriggers()
         {
-            Collider[] colliders = Colliders();
             var now = new HashSet<(Collider, Collider)>();
-            foreach (Collider trigger in colliders.Where(c => c.isTrigger))
+            foreach (Collider trigger in Colliders().Where(c => c.isTrigger))
             {
-                foreach (Collider other in colliders.Where(c => c != trigger && Vector3.Distance(c.transform.position, trigger.transform.position) <= c.radius + trigger.radius))
+                foreach (Collider other in OverlapSphere(trigger.transform.position, trigger.radius).Where(c => c != trigger))
                 {
                     now.Add((trigger, other));
                     if (touching.Contains((trigger, other))) continue;
