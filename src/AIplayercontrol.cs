@@ -342,7 +342,7 @@ public class AIplayercontrol : MonoBehaviour
 
     bool CheckDestinationreach()        // function to check destination obj rach
     {
-        if (Currentagent.remainingDistance <= 0.5f)         // if destination reaches
+        if (!Currentagent.pathPending && Currentagent.remainingDistance <= 0.5f)         // if the path is ready and destination reaches
         {
             return true;                                    // return true
         }

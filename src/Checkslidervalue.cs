@@ -12,14 +12,14 @@ public class Checkslidervalue : MonoBehaviour {
     // Use this for initialization
     void Awake () {
 
-        Sensitivityvalue = PlayerPrefs.GetInt(Upgradepage.Sensitivityvalue);        // for the first time (it is the only instance) we get the value from playerprefs and assign to sensitivity
+        Sensitivityvalue = PlayerPrefs.GetInt(Upgradepage.Sensitivityvalue, Sensitivityvalue);        // for the first time (it is the only instance) we get the value from playerprefs and assign to sensitivity
     }
 
     void OnEnable()         // when the slider is active and used...
     {
-        _Slidervalue.value = PlayerPrefs.GetInt(Upgradepage.Sensitivityvalue);      // value is assigned to slider...
+        _Slidervalue.value = PlayerPrefs.GetInt(Upgradepage.Sensitivityvalue, Sensitivityvalue);      // value is assigned to slider...
 
-        Sensitivityvalue = PlayerPrefs.GetInt(Upgradepage.Sensitivityvalue);        // get the value of sensitivity...
+        Sensitivityvalue = PlayerPrefs.GetInt(Upgradepage.Sensitivityvalue, Sensitivityvalue);        // get the value of sensitivity...
     }
 	
 	public void CheckSlidervaluefunc ()         // function that gets the value from slider 

@@ -114,7 +114,9 @@ public class IngameTests : Game
         Do("wait 8");
         Assert.Equal(State.Hide, enemy1.Currentstate);
         Assert.True(Near(Find("Enemy1normalpos").transform.position, gun.position));
-        Do("wait 1");
+        Do("wait 0.1");
+        Assert.DoesNotContain("Hide now...", log.ToString());
+        Do("wait 0.9");
         Assert.True(Near(Find("Enemy1hidepoint0").transform.position, enemy1.transform.position, 0.5f));
         Assert.Equal("Standtosit", enemy1.Currentanim.lastTrigger);
         Do("wait 3");

@@ -227,7 +227,7 @@ namespace UnityEngine
         }
 
         public static bool HasKey(string key) => Values().ContainsKey(key);
-        public static int GetInt(string key) => Values().TryGetValue(key, out string value) ? int.Parse(value, CultureInfo.InvariantCulture) : 0;
+        public static int GetInt(string key, int defaultValue = 0) => Values().TryGetValue(key, out string value) ? int.Parse(value, CultureInfo.InvariantCulture) : defaultValue;
         public static string GetString(string key) => Values().TryGetValue(key, out string value) ? value : "";
         public static void SetInt(string key, int value) => Set(key, value.ToString(CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Set(key, value);
