@@ -250,7 +250,7 @@ public class Upgradepage : MonoBehaviour
         {
             // This path runs only when the balance covers the price, so the deduction cannot
             // overdraw.
-            Unlockbikenow(Gunindexvalue);
+            Unlockgunnow(Gunindexvalue);
             CheckGuns();
             Deductcash(Bikescosts[Gunindexvalue]);
         }
@@ -307,7 +307,7 @@ public class Upgradepage : MonoBehaviour
     {
         Availablecahtext.text = CheckCash().ToString();
     }
-    public static void Unlockbikenow(int indexvalue)
+    public static void Unlockgunnow(int indexvalue)
     {
         char[] array = PlayerPrefs.GetString(Gunsunlocked).ToCharArray();
         // The index must be less than the stored string's length.

@@ -16,7 +16,7 @@ public class MenuTests : Game
         Assert.Equal(5, PlayerPrefs.GetInt(Upgradepage.Sensitivityvalue));
         Upgradepage.Addcash(700);
         Upgradepage.Deductcash(200);
-        Upgradepage.Unlockbikenow(32);
+        Upgradepage.Unlockgunnow(32);
         SceneManager.LoadScene("Menu");
         Assert.Equal(500, Upgradepage.CheckCash());
         Assert.Equal("1" + new string('0', 31) + "1", Unlocked);
