@@ -21,42 +21,42 @@ public static class Commands
 
     public static void Run(string line)
     {
-        string[] w = line.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-        if (w.Length == 0) return;
-        if (w.Length < 2)
+        string[] words = line.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return;
+        if (words.Length < 2)
         {
             Console.WriteLine("Unknown command: " + line);
             return;
         }
-        switch (w[0])
+        switch (words[0])
         {
             case "wait":
-                Engine.Run(Number(w[1]));
+                Engine.Run(Number(words[1]));
                 return;
             case "key":
-                Input.Press(Enum.Parse<KeyCode>(w[1], true));
+                Input.Press(Enum.Parse<KeyCode>(words[1], true));
                 return;
         }
-        bool verb = w[0] is "slide" or "move" or "on" or "off" or "show";
-        GameObject obj = GameObject.Find(verb ? w[1] : w[0]);
+        bool verb = words[0] is "slide" or "move" or "on" or "off" or "show";
+        GameObject obj = GameObject.Find(verb ? words[1] : words[0]);
         if (obj == null)
         {
-            Console.WriteLine("No object named " + (verb ? w[1] : w[0]));
+            Console.WriteLine("No object named " + (verb ? words[1] : words[0]));
             return;
         }
-        switch (w[0])
+        switch (words[0])
         {
             case "slide":
                 Slider slider = obj.GetComponent<Slider>();
-                slider.value = Number(w[2]);
+                slider.value = Number(words[2]);
                 slider.onValueChanged?.Invoke();
                 break;
             case "move":
-                obj.transform.position = new Vector3(Number(w[2]), Number(w[3]), Number(w[4]));
+                obj.transform.position = new Vector3(Number(words[2]), Number(words[3]), Number(words[4]));
                 break;
             case "on":
             case "off":
-                obj.SetActive(w[0] == "on");
+                obj.SetActive(words[0] == "on");
                 break;
             case "show":
                 Console.WriteLine(obj.name + " active=" + obj.activeSelf + " position=" + obj.transform.position);
@@ -67,7 +67,7 @@ public static class Commands
                 }
                 break;
             default:
-                obj.SendMessage(w[1], w.Length > 2 ? w[2] : null);
+                obj.SendMessage(words[1], words.Length > 2 ? words[2] : null);
                 break;
         }
     }
